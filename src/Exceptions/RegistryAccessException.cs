@@ -1,0 +1,8 @@
+using System;
+
+namespace IBM.TUAM.Exceptions
+{
+  public class RegistryAccessException : Exception
+  {
+  }
+}
