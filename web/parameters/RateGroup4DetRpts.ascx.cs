@@ -145,15 +145,15 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   }
 
   /// <summary>
-  /// Each RateCodeN needs more than N rows. Example: with 3 rows, RateCode1 and RateCode2 return
-  /// codes and RateCode3 returns " ".
+  /// Each RateCodeN needs N rows. Example: with 3 rows, RateCode1 to RateCode3 return codes and
+  /// RateCode4 returns " ".
   /// </summary>
   [ReportAttribute]
   public string RateCode1
   {
     get
     {
-      if (data.Rows.Count <= 1)
+      if (data.Rows.Count < 1)
       {
         return " ";
       }
@@ -168,7 +168,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 2)
+      if (data.Rows.Count < 2)
       {
         return " ";
       }
@@ -183,7 +183,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 3)
+      if (data.Rows.Count < 3)
       {
         return " ";
       }
@@ -198,7 +198,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 4)
+      if (data.Rows.Count < 4)
       {
         return " ";
       }
@@ -213,7 +213,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 5)
+      if (data.Rows.Count < 5)
       {
         return " ";
       }
@@ -228,7 +228,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 6)
+      if (data.Rows.Count < 6)
       {
         return " ";
       }
@@ -243,7 +243,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 7)
+      if (data.Rows.Count < 7)
       {
         return " ";
       }
@@ -258,7 +258,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 8)
+      if (data.Rows.Count < 8)
       {
         return " ";
       }
@@ -276,7 +276,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 1)
+      if (data.Rows.Count < 1)
       {
         return "0";
       }
@@ -291,7 +291,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 2)
+      if (data.Rows.Count < 2)
       {
         return "0";
       }
@@ -306,7 +306,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 3)
+      if (data.Rows.Count < 3)
       {
         return "0";
       }
@@ -321,7 +321,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 4)
+      if (data.Rows.Count < 4)
       {
         return "0";
       }
@@ -336,7 +336,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 5)
+      if (data.Rows.Count < 5)
       {
         return "0";
       }
@@ -351,7 +351,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 6)
+      if (data.Rows.Count < 6)
       {
         return "0";
       }
@@ -366,7 +366,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 7)
+      if (data.Rows.Count < 7)
       {
         return "0";
       }
@@ -381,7 +381,7 @@ public partial class parameters_RateGroup4DetRpts : ReportParameterControl
   {
     get
     {
-      if (data.Rows.Count <= 8)
+      if (data.Rows.Count < 8)
       {
         return "0";
       }
