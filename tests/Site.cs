@@ -27,7 +27,10 @@ public sealed class Site : IDisposable
       repo = Path.GetDirectoryName(repo);
     }
     Exec("cp", "-r", Path.Combine(repo, "web"), WebRoot);
-    Directory.Delete(Path.Combine(WebRoot, "App_Data"), true);
+    if (File.Exists(Database))
+    {
+      File.Delete(Database);
+    }
 
     int port = FreePort();
     ProcessStartInfo start = new ProcessStartInfo("bash", [Path.Combine(repo, "start.sh")]);
