@@ -128,9 +128,10 @@ public abstract class SiteTest
     foreach (Match list in Regex.Matches(page, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
     {
       // A list with no items posts nothing.
-      if (Selected(list.Value) != null)
+      string value = Selected(list.Value);
+      if (value != null)
       {
-        form[list.Groups[1].Value] = Selected(list.Value);
+        form[list.Groups[1].Value] = value;
       }
     }
     foreach ((string List, string Value) change in changes)
