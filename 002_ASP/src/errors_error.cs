@@ -70,9 +70,7 @@ namespace ASP {
 		}		
 		else if (e1 is IBM.TUAM.Exceptions.DataSourceNotFoundException)
 		{
-			// DatasourceName is read from Context.Error, not from the item tested above. Both must
-			// hold this exception for the name to be available.
-			IBM.TUAM.Exceptions.DataSourceNotFoundException ex = Context.Error as IBM.TUAM.Exceptions.DataSourceNotFoundException;
+			IBM.TUAM.Exceptions.DataSourceNotFoundException ex = e1 as IBM.TUAM.Exceptions.DataSourceNotFoundException;
 			
 			HeadingLabel.Text = String.Format(IBM.TUAM.Messages.WebLabels.DataSourceNotFound, ex.DatasourceName);
 			MessageLabel.Text = String.Format(IBM.TUAM.Messages.DataAccessMessages.DATASOURCE_DOES_NOT_EXIST_ERROR, ex.DatasourceName);
@@ -81,7 +79,7 @@ namespace ASP {
 		}
 		else if (e1 is IBM.TUAM.Exceptions.DataSourceInvalidException)
 		{
-			IBM.TUAM.Exceptions.DataSourceInvalidException ex = Context.Error as IBM.TUAM.Exceptions.DataSourceInvalidException;
+			IBM.TUAM.Exceptions.DataSourceInvalidException ex = e1 as IBM.TUAM.Exceptions.DataSourceInvalidException;
 			
 			HeadingLabel.Text = String.Format(IBM.TUAM.Messages.WebLabels.InvalidDatasource, ex.DatasourceName);
 			
